@@ -166,7 +166,7 @@ public class newLevelComplete: MonoBehaviour {
 		// The buttons slide in one after another, 1.8 to 2.3 seconds in, after the last star has
 		// started.
 		iTween.MoveTo(Facebook.gameObject, iTween.Hash("y",0.19, "time",0.4, "delay",1.8,  "volume", 1.0, "easetype", "easeOutQuint"));
-		iTween.MoveTo(replayBtn.gameObject, iTween.Hash("X",0.2966513, "y",0.03, "time",0.4, "delay",2.0,  "volume", 1, "easetype", "easeOutQuint"));
+		iTween.MoveTo(replayBtn.gameObject, iTween.Hash("x",0.2966513, "y",0.03, "time",0.4, "delay",2.0,  "volume", 1, "easetype", "easeOutQuint"));
 		iTween.MoveTo(HomeBtn.gameObject, iTween.Hash("x",0.4066513, "y",0.03, "time",0.4, "delay",2.1,  "volume", 1, "easetype", "easeOutQuint"));
 		iTween.MoveTo(moreGames.gameObject, iTween.Hash("x",0.5266513, "y",0.03, "time",0.4, "delay",2.2,  "volume", 1, "easetype", "easeOutQuint"));
 		iTween.MoveTo(nextLevelBtn.gameObject, iTween.Hash("x",0.6382086,  "y",0.03, "time",0.4, "delay",2.3,  "volume", 1, "easetype", "easeOutQuint"));
@@ -229,7 +229,7 @@ public class newLevelComplete: MonoBehaviour {
 			draw3Stars = true;
 			levelscore = 5000;
 		} else
-		if (_totalSecs > 90f && _totalSecs < 180f) {
+		if (_totalSecs >= 90f && _totalSecs < 180f) {
 			draw2Stars = true;
 			levelscore = 3000;
 		} else {
