@@ -103,7 +103,7 @@ public class newMenuScript : MonoBehaviour
         // Clears race and level-complete state left over from an earlier scene before anything
         // reads it.
         JControlledCar.started = false;
-        Levelcomplete.cameFromLevelCompeter = false;
+        newLevelComplete.cameFromLevelCompeter = false;
 	}
 	
 	public void EnableToTouch()
