@@ -30,7 +30,6 @@ public class newLevelComplete: MonoBehaviour {
 	public GUIText yourTime;
 	public GUIText bestTime;
 	public GameObject[] stars;
-	private Rect returnRect;
 	private int setCurrentPosition;
 
 	void Start () {
@@ -175,7 +174,7 @@ public class newLevelComplete: MonoBehaviour {
 
 		// Sends the cumulative stored total, after this level's score was added above, not just
 		// this run's score.
-		PlayGameServices.submitScore(GSConfig.LB_1,(long) PlayerPrefs.GetInt(GameEnums.Score));
+		PlayGameServices.submitScore(GSConfig.LB_1, PlayerPrefs.GetInt(GameEnums.Score));
 		Invoke("addhiFun", 1);
 	}
 
@@ -188,8 +187,7 @@ public class newLevelComplete: MonoBehaviour {
 		y = y * Screen.height / customHeight;
 		width = width * Screen.width / customWidth;
 		height = height * Screen.height / customHeight;
-		returnRect = new Rect(x, y, width, height);
-		return returnRect;
+		return new Rect(x, y, width, height);
 	}
 
 	/// <summary>
